@@ -80,6 +80,15 @@ public class planeMovementScript : MonoBehaviour {
 					}
 				}
 			}
+			// If we pressed the cheat keys, once per press
+			if(control.cheatLife){
+				control.cheatLife = false;
+				cheatLife.addLife();
+			}
+			if(control.cheatScore){
+				control.cheatScore = false;
+				cheatScore.addPoints(100);
+			}
 			// If we pressed the checkpoint key
 			if(control.checkpoint){
 				// Cleared first so the reset runs once per key press.

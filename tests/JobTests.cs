@@ -11,4 +11,12 @@ public class JobTests : Session {
 		Assert.Equal("1000", Text("ScoreText"));
 		Assert.Equal("3", Text("LivesText"));
 	}
+
+	[Fact]
+	public void Job15_CheatKeysAddALifeAndPoints () {
+		ToLevel1();
+		Run("release L", "release K", "wait 0.1");
+		Assert.Equal("4", Text("LivesText"));
+		Assert.Equal("1100", Text("ScoreText"));
+	}
 }
