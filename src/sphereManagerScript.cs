@@ -11,6 +11,8 @@ public class sphereManagerScript : MonoBehaviour {
 	private Vector3 backupPosition;
 	private Quaternion backupRotation;
 	private Vector3 backupScale;
+	private Vector3 pausePosition;
+	private Quaternion pauseRotation;
 	public float speedCoefficient;
 	// Use this for initialization
 	void Start () {
@@ -23,8 +25,8 @@ public class sphereManagerScript : MonoBehaviour {
 			// While paused the pose is re-applied every frame so the tilting plane cannot push the
 			// ball; the force line below then acts on zero velocity.
 			rigidbody.velocity = new Vector3(0,0,0);
-			transform.position = backupPosition;
-			transform.rotation = backupRotation;
+			transform.position = pausePosition;
+			transform.rotation = pauseRotation;
 		}
 		// Force grows with speed. Example: velocity 2, coefficient 5, deltaTime 0.02 gives 0.2 per
 		// frame along the motion; a negative coefficient brakes.
@@ -34,10 +36,8 @@ public class sphereManagerScript : MonoBehaviour {
 	// Method to stop the ball when game on pause
 	public void onPauseBall(){
 		// Save the position and rotation to stop the ball even when it is hit by the plane
-		backupPosition = transform.position;
-		// Pause overwrites the same backupPosition and backupRotation that checkpoints use, so a
-		// checkpoint load after a pause restores the pause pose.
-		backupRotation = transform.rotation;
+		pausePosition = transform.position;
+		pauseRotation = transform.rotation;
 		// Stock the speed to reuse it as it was after
 		ballSpeed = rigidbody.velocity;
 		onPause = true;

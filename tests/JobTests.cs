@@ -19,4 +19,15 @@ public class JobTests : Session {
 		Assert.Equal("4", Text("LivesText"));
 		Assert.Equal("1100", Text("ScoreText"));
 	}
+
+	[Fact]
+	public void Job12_CheckpointButtonAfterAPauseBringsTheBallBack () {
+		ToLevel1();
+		Run("enter Checkpoint", "push 5 0 5", "wait 1", "push 0 0 0", "press Escape", "release Escape", "click CheckpointButton", "wait 0.1");
+		Vector3 ball = Find("Ball").transform.position;
+		Assert.Equal(-8, ball.x, 2);
+		Assert.Equal(-8, ball.z, 2);
+		Assert.Equal("2", Text("LivesText"));
+		Assert.False(Find("MenuCamera").GetComponent<Camera>().enabled);
+	}
 }
