@@ -43,7 +43,7 @@ public static class Scenes {
 		GameObject play = Switch("Play", 0, 3, -2, switchMenu, "chooseLevel", 1, on, off);
 		GameObject options = Switch("Options", 0, 1, -2, switchMenu, "options", 1, on, off);
 		GameObject scores = Switch("Scores", 0, -1, -2, switchMenu, "score", 1, on, off);
-		GameObject exit = Button("Exit", 0, -3, -2, off);
+		GameObject exit = Solid("Exit", 0, -3, -2, null, off);
 		ExitScript exitScript = exit.AddComponent<ExitScript>();
 		exitScript.materialOn = on;
 		exitScript.materialOut = off;
@@ -90,7 +90,7 @@ public static class Scenes {
 		scoreManager.maxScoreNb = 5;
 		GameObject[] localLevels = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
-			localLevels[i] = Button("LocalLevel" + (i + 1), 6 * i - 6, -2, 2, off);
+			localLevels[i] = Solid("LocalLevel" + (i + 1), 6 * i - 6, -2, 2, null, off);
 			LoadScoreLocalScript local = localLevels[i].AddComponent<LoadScoreLocalScript>();
 			local.materialOn = on;
 			local.materialOut = off;
@@ -99,9 +99,9 @@ public static class Scenes {
 			local.level = i + 1;
 			local.loadScore = scoreManager;
 		}
-		GameObject deleteScores = Button("DeleteScores", -4, -3, 2, off);
+		GameObject deleteScores = Solid("DeleteScores", -4, -3, 2, null, off);
 		deleteScores.AddComponent<DeleteDisplayingScoreScipt>().score = board;
-		GameObject internetScores = Button("InternetScores", 4, -3, 2, off);
+		GameObject internetScores = Solid("InternetScores", 4, -3, 2, null, off);
 		LoadScoreInternetScript internet = internetScores.AddComponent<LoadScoreInternetScript>();
 		internet.materialOn = on;
 		internet.materialOut = off;
@@ -158,11 +158,11 @@ public static class Scenes {
 		pauseLabel.AddComponent<TextMesh>().text = "Pause";
 		GameObject deadLabel = Shown("DeadLabel", 0, 53, 0, null, Paint("Label", 1, 0, 0));
 		deadLabel.AddComponent<TextMesh>().text = "Dead";
-		ChangementMenuPauseScript checkpointButton = Button("CheckpointButton", 0, 51, 0, off).AddComponent<ChangementMenuPauseScript>();
+		ChangementMenuPauseScript checkpointButton = Solid("CheckpointButton", 0, 51, 0, null, off).AddComponent<ChangementMenuPauseScript>();
 		checkpointButton.checkpoint = true;
-		ChangementMenuPauseScript restartButton = Button("RestartButton", 0, 49, 0, off).AddComponent<ChangementMenuPauseScript>();
+		ChangementMenuPauseScript restartButton = Solid("RestartButton", 0, 49, 0, null, off).AddComponent<ChangementMenuPauseScript>();
 		restartButton.callScene = levelName;
-		ChangementMenuPauseScript menuButton = Button("MenuButton", 0, 47, 0, off).AddComponent<ChangementMenuPauseScript>();
+		ChangementMenuPauseScript menuButton = Solid("MenuButton", 0, 47, 0, null, off).AddComponent<ChangementMenuPauseScript>();
 		menuButton.callScene = "Menu";
 		foreach (ChangementMenuPauseScript button in new ChangementMenuPauseScript[] { checkpointButton, restartButton, menuButton }) {
 			button.materialOn = on;
@@ -171,6 +171,9 @@ public static class Scenes {
 			button.menu = menu;
 			button.cameraInGame = cameraInGame;
 		}
+
+		// End first, so a finished level stops the countdown before it falls again
+		endScript end = Solid("End", 8, 0, 8, null, Paint("End", 1, 0, 0)).AddComponent<endScript>();
 
 		// Score, lives and name
 		pointManagerScript score = Make("Score", 0, 0, 0, null).AddComponent<pointManagerScript>();
@@ -195,7 +198,6 @@ public static class Scenes {
 		ScoreManagerScript best = bestScore.AddComponent<ScoreManagerScript>();
 		best.maxScoreNb = 5;
 		best.displayBestScore = true;
-		endScript end = Solid("End", 8, 0, 8, null, Paint("End", 1, 0, 0)).AddComponent<endScript>();
 		end.currentPoint = score;
 		end.coefficient = 30;
 		end.finalBoard = new GameObject[] { finalBoard, score.scoreFinalBoard };
@@ -308,12 +310,8 @@ public static class Scenes {
 		return text;
 	}
 
-	static GameObject Button (string name, float x, float y, float z, Material off) {
-		return Solid(name, x, y, z, null, off);
-	}
-
 	static GameObject Switch (string name, float x, float y, float z, SwitchMenuScript switchMenu, string menu, int sens, Material on, Material off) {
-		GameObject button = Button(name, x, y, z, off);
+		GameObject button = Solid(name, x, y, z, null, off);
 		ChangementMenuScript change = button.AddComponent<ChangementMenuScript>();
 		change.materialOn = on;
 		change.materialOut = off;
