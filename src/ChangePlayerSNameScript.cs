@@ -27,6 +27,8 @@ public class ChangePlayerSNameScript : MonoBehaviour {
 		if(this.clic.edit) {
 			if(Input.inputString == "\b" && guiText.text.Length > 0) {
 				guiText.text = guiText.text.Substring(0,guiText.text.Length - 1);
+				GetComponent<TextMesh>().text = guiText.text;
+				PlayerPrefs.SetString("PlayerName", guiText.text);
 			}
 			else if(Input.inputString == "\n" || Input.inputString == "\r") {
 				this.clic.edit = false;

@@ -19,6 +19,7 @@ public class ChangeSensitivityScript : MonoBehaviour {
 		if(this.clic.edit) {
 			if(Input.inputString == "\b" && guiText.text.Length > 0) {
 				guiText.text = guiText.text.Substring(0,guiText.text.Length - 1);
+				GetComponent<TextMesh>().text = guiText.text;
 			}
 			else if(Input.inputString == "\n" || Input.inputString == "\r") {
 				this.clic.edit = false;

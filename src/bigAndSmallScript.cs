@@ -37,8 +37,7 @@ public class bigAndSmallScript : MonoBehaviour {
 		checkpoint = status;
 	}
 	/// <summary>
-	/// The bar reappears only if it was still active at save time; status is not reset, so it stays
-	/// false.
+	/// The bar reappears, active again, only if it was still active at save time.
 	/// </summary>
 	public void loadCheckpoint(){
 		// If we have pressed on checkpoint
@@ -47,6 +46,7 @@ public class bigAndSmallScript : MonoBehaviour {
 			// Restore to its original position
 			renderer.collider.enabled = true;
 			GetComponent<MeshRenderer>( ).enabled = true;
+			status = true;
 		}
 	}
 }

@@ -10,7 +10,7 @@ public class bonusLosingPointScript : MonoBehaviour {
 	public GameObject target;	// To check the object colliding
 	public pointManagerScript currentPoint;  // Access to the player point counter from Point class 
 	/// <summary>
-	/// Set false on pickup and never set back true, so later saves mark the pickup as taken.
+	/// Set false on pickup and back to true when a checkpoint restores the pickup.
 	/// </summary>
 	private bool status;     // Boolean to fade out series of items process when player crossed it, once its faded out than it never comes back related dependcey.
 	private bool checkpoint;
@@ -46,6 +46,7 @@ public class bonusLosingPointScript : MonoBehaviour {
 		if (checkpoint) {
 			renderer.collider.enabled = true;
 			GetComponent<MeshRenderer> ().enabled = true;
+			status = true;
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// On first contact spawns a text in front of the camera that rises 10 units while fading, then is
+/// On contact spawns a text in front of the camera that rises 10 units while fading, then is
 /// destroyed.
 /// </summary>
 public class displayMessageScript : MonoBehaviour {
@@ -60,9 +60,9 @@ public class displayMessageScript : MonoBehaviour {
 				movingScore.renderer.material.color = new Color(color.r,color.g,color.b,alpha);
 				// Destroy object after reaching the end and reset the flag
 			} else {
-				// start stays false, so later contacts only set displayPoints and reuse
-				// movingScore rather than spawning a new one.
+				// start turns true again, so a later contact spawns a new message.
 				displayPoints = false;
+				start = true;
 				Destroy (movingScore);
 			}
 		}
@@ -74,8 +74,7 @@ public class displayMessageScript : MonoBehaviour {
 		if (collision.tag == target.tag) {
 			// Setting flag to automatically initiate the process in Update()
 			displayPoints = true;
-			// status only drops to false and never comes back, so a save after the contact turns
-			// off the checkpoint reset.
+			// status turns true again when a checkpoint is loaded.
 			status = false;
 		}
 	}
@@ -90,6 +89,7 @@ public class displayMessageScript : MonoBehaviour {
 			// Restores start so a message can show again after reload, and removes any message
 			// still on screen.
 			start = checkpointMovingScore;
+			status = true;
 			// If accessed already and text had been popped up
 			if (displayPoints) {
 				// Stop popping and activate new one

@@ -40,6 +40,7 @@ public class loseLifeScript : MonoBehaviour {
 		if (checkpoint) {
 			renderer.collider.enabled = true;
 			GetComponent<MeshRenderer> ().enabled = true;
+			status = true;
 		}
 	}
 }

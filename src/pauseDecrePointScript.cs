@@ -82,6 +82,7 @@ public class pauseDecrePointScript : MonoBehaviour {
 		if(this.checkpoint) {
 			this.renderer.collider.enabled = true;
 			GetComponent<MeshRenderer>().enabled = true;
+			this.status = true;
 		}
 	}
 }

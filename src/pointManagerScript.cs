@@ -10,6 +10,8 @@ public class pointManagerScript : MonoBehaviour {
 	public lifeManagerScript lifeMgr;
 	public bool onPauseDecrementation;
 	public endScript isfinished;
+	// What the countdown has taken below one point, kept for the next frames
+	private float fraction;
 
 	void Start () {
 		// Starts paused, so the countdown begins only when unPausedPoints is called.
@@ -19,9 +21,10 @@ public class pointManagerScript : MonoBehaviour {
 
 	void Update () {
 		if(!this.onPause && !this.onPauseDecrementation) {
-			// The int cast truncates every frame. With points 100, coefficient 30 and deltaTime
-			// 0.016, 99.52 becomes 99.
-			this.points = (int)(this.points - this.coefficient * Time.deltaTime);
+			// coefficient points a second; a part of a point carries over to the next frame
+			this.fraction = this.fraction + this.coefficient * Time.deltaTime;
+			this.points = this.points - (int)this.fraction;
+			this.fraction = this.fraction - (int)this.fraction;
 		}
 		if(this.points <= 0) {
 			this.lifeMgr.isDead = true;

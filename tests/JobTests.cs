@@ -30,8 +30,9 @@ public class JobTests : Session {
 
 	[Fact]
 	public void Job03_PlayerNameIsSavedAndShownInTheLevel () {
-		Run("click Options", "wait 1.2", "click NameField", @"type \b\b\b\b\b\bBob\n");
+		Run("click Options", "wait 1.2", "click NameField", @"type \b\b\b\b\b\bBobs\b\n");
 		Assert.Equal("Bob", Find("NameField").GetComponent<GUIText>().text);
+		Assert.Equal("Bob", Text("NameField"));
 		Assert.Equal("Bob", PlayerPrefs.GetString("PlayerName"));
 		Run("click OptionsBack", "wait 1.2");
 		ToLevel1();
@@ -40,7 +41,9 @@ public class JobTests : Session {
 
 	[Fact]
 	public void Job04_SensitivitySetsTheTiltOfThePlane () {
-		Run("click Options", "wait 1.2", "click SensitivityField", @"type \b9\n", "click OptionsBack", "wait 1.2");
+		Run("click Options", "wait 1.2", "click SensitivityField", @"type \b98\b\n");
+		Assert.Equal("9", Text("SensitivityField"));
+		Run("click OptionsBack", "wait 1.2");
 		ToLevel1();
 		Run("press LeftArrow", "wait 0.08");
 		Assert.Equal(9, Find("Plane").transform.eulerAngles.z, 2);
@@ -93,6 +96,10 @@ public class JobTests : Session {
 		Run("exit Start", "wait 0.98");
 		Assert.Equal("950", Text("ScoreText"));
 		Assert.Equal("950", Text("FinalScore"));
+		// Under a point a frame, it still falls by coefficient points a second (to a float's rounding)
+		Find("Score").GetComponent<pointManagerScript>().coefficient = 30;
+		Run("wait 1");
+		Assert.InRange(int.Parse(Text("ScoreText")), 920, 921);
 	}
 
 	[Fact]
@@ -154,6 +161,8 @@ public class JobTests : Session {
 	[Fact]
 	public void Job11_CheckpointKeyPutsTheLevelBackForALife () {
 		ToLevel1();
+		// A second checkpoint, further on
+		Object.Instantiate(Find("Checkpoint"));
 		Run("enter Checkpoint", "enter Bonus", "press LeftArrow", "wait 0.2", "release LeftArrow", "push 3 0 3", "wait 0.5");
 		// After a pause too
 		Run("press Escape", "release Escape", "press Escape", "release Escape", "press C", "release C");
@@ -164,6 +173,9 @@ public class JobTests : Session {
 		Run("wait 0.02");
 		Assert.Equal("2", Text("LivesText"));
 		Assert.False(Shown("Checkpoint"));
+		// What a load put back, the next checkpoint saves as there
+		Run("enter Shrink", "enter Freeze", "wait 6.2", "release C", "enter Checkpoint(Clone)", "enter Shrink", "enter Freeze", "release C");
+		Assert.True(Shown("Shrink") && Shown("Freeze"));
 	}
 
 	[Fact]
