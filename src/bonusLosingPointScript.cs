@@ -12,7 +12,7 @@ public class bonusLosingPointScript : MonoBehaviour {
 	/// <summary>
 	/// Set false on pickup and back to true when a checkpoint restores the pickup.
 	/// </summary>
-	private bool status;     // Boolean to fade out series of items process when player crossed it, once its faded out than it never comes back related dependcey.
+	private bool status;     // Boolean to fade out series of items process when player crossed it
 	private bool checkpoint;
 	private bool checkpointMovingScore;
 	private GameObject myParticles;
