@@ -40,62 +40,62 @@ public class ChangementMenuPauseScript : MonoBehaviour {
 			Application.LoadLevel(callScene);
 		}
 		else if(checkpoint && !this.lifeMgr.isDead) {
-			bonusLosingPointScript[] list = FindObjectsOfType (typeof(bonusLosingPointScript)) as bonusLosingPointScript[];
-			for(i = 0; i < list.Length; i++){
-				list[i].loadCheckpoint();
+			bonusLosingPointScript[] bonusLosingPoint = FindObjectsOfType (typeof(bonusLosingPointScript)) as bonusLosingPointScript[];
+			for(i = 0; i < bonusLosingPoint.Length; i++){
+				bonusLosingPoint[i].loadCheckpoint();
 			}
-			pauseDecrePointScript[] list2 = FindObjectsOfType (typeof(pauseDecrePointScript)) as pauseDecrePointScript[];
-			for(i = 0; i < list2.Length; i++){
-				list2[i].loadCheckpoint();
+			pauseDecrePointScript[] pauseDecrePoint = FindObjectsOfType (typeof(pauseDecrePointScript)) as pauseDecrePointScript[];
+			for(i = 0; i < pauseDecrePoint.Length; i++){
+				pauseDecrePoint[i].loadCheckpoint();
 			}
-			planeMovementScript[] list3 = FindObjectsOfType (typeof(planeMovementScript)) as planeMovementScript[];
-			for(i = 0; i < list3.Length; i++){
-				list3[i].loadCheckpoint();
+			planeMovementScript[] planeMovement = FindObjectsOfType (typeof(planeMovementScript)) as planeMovementScript[];
+			for(i = 0; i < planeMovement.Length; i++){
+				planeMovement[i].loadCheckpoint();
 			}
-			sphereManagerScript[] list4 = FindObjectsOfType (typeof(sphereManagerScript)) as sphereManagerScript[];
-			for(i = 0; i < list4.Length; i++){
-				list4[i].loadCheckpoint();
+			sphereManagerScript[] sphereManager = FindObjectsOfType (typeof(sphereManagerScript)) as sphereManagerScript[];
+			for(i = 0; i < sphereManager.Length; i++){
+				sphereManager[i].loadCheckpoint();
 				// Each ball resumes as soon as it is rewound. The score countdown resumes below
 				// unless the level is finished.
-				list4[i].unPausedBall();
+				sphereManager[i].unPausedBall();
 			}
-			pointManagerScript[] list5 = FindObjectsOfType (typeof(pointManagerScript)) as pointManagerScript[];
-			for(i = 0; i < list5.Length; i++){
-				list5[i].unPausedPoints();
+			pointManagerScript[] pointManager = FindObjectsOfType (typeof(pointManagerScript)) as pointManagerScript[];
+			for(i = 0; i < pointManager.Length; i++){
+				pointManager[i].unPausedPoints();
 			}
-			bigAndSmallScript[] list6 = FindObjectsOfType (typeof(bigAndSmallScript)) as bigAndSmallScript[];
-			for(i = 0; i < list6.Length; i++){
-				list6[i].loadCheckpoint();
+			bigAndSmallScript[] bigAndSmall = FindObjectsOfType (typeof(bigAndSmallScript)) as bigAndSmallScript[];
+			for(i = 0; i < bigAndSmall.Length; i++){
+				bigAndSmall[i].loadCheckpoint();
 			}
-			lifeManagerScript[] list7 = FindObjectsOfType (typeof(lifeManagerScript)) as lifeManagerScript[];
-			for(i = 0; i < list7.Length; i++){
+			lifeManagerScript[] lifeManager = FindObjectsOfType (typeof(lifeManagerScript)) as lifeManagerScript[];
+			for(i = 0; i < lifeManager.Length; i++){
 				// Restoring costs one life. Going from 1 to 0 lives makes lifeManagerScript flag
 				// death on its next Update, which reopens the menu.
-				list7[i].subLife();
+				lifeManager[i].subLife();
 			}
-			loseLifeScript[] list8 = FindObjectsOfType (typeof(loseLifeScript)) as loseLifeScript[];
-			for(i = 0; i < list8.Length; i++){
-				list8[i].loadCheckpoint();
+			loseLifeScript[] loseLife = FindObjectsOfType (typeof(loseLifeScript)) as loseLifeScript[];
+			for(i = 0; i < loseLife.Length; i++){
+				loseLife[i].loadCheckpoint();
 			}
-			displayMessageScript[] list9 = FindObjectsOfType (typeof(displayMessageScript)) as displayMessageScript[];
-			for(i = 0; i < list9.Length; i++){
-				list9[i].loadCheckpoint();
+			displayMessageScript[] displayMessage = FindObjectsOfType (typeof(displayMessageScript)) as displayMessageScript[];
+			for(i = 0; i < displayMessage.Length; i++){
+				displayMessage[i].loadCheckpoint();
 			}
-			appearingDisapearingScript[] list10 = FindObjectsOfType (typeof(appearingDisapearingScript)) as appearingDisapearingScript[];
-			for(i = 0; i < list10.Length; i++){
-				list10[i].loadCheckpoint();
+			appearingDisapearingScript[] appearingDisapearing = FindObjectsOfType (typeof(appearingDisapearingScript)) as appearingDisapearingScript[];
+			for(i = 0; i < appearingDisapearing.Length; i++){
+				appearingDisapearing[i].loadCheckpoint();
 			}
-			bumperScript[] list11 = FindObjectsOfType (typeof(bumperScript)) as bumperScript[];
-			for(i = 0; i < list11.Length; i++){
-				list11[i].loadCheckpoint();
+			bumperScript[] bumper = FindObjectsOfType (typeof(bumperScript)) as bumperScript[];
+			for(i = 0; i < bumper.Length; i++){
+				bumper[i].loadCheckpoint();
 			}
-			rotationScript[] list12 = FindObjectsOfType (typeof(rotationScript)) as rotationScript[];
-			for(i = 0; i < list12.Length; i++){
-				list12[i].loadCheckpoint();
+			rotationScript[] rotation = FindObjectsOfType (typeof(rotationScript)) as rotationScript[];
+			for(i = 0; i < rotation.Length; i++){
+				rotation[i].loadCheckpoint();
 			}
-			moveWallScript[] list13 = FindObjectsOfType (typeof(moveWallScript)) as moveWallScript[];
-			for(i = 0; i < list13.Length; i++){
-				list13[i].loadCheckpoint();
+			moveWallScript[] moveWall = FindObjectsOfType (typeof(moveWallScript)) as moveWallScript[];
+			for(i = 0; i < moveWall.Length; i++){
+				moveWall[i].loadCheckpoint();
 			}
 			// Hides the menu, locks the mouse and hands the view back to the game camera. This
 			// mirrors what CallMenuPauseScript undid.

@@ -18,15 +18,15 @@ public class PlayerSNameBackupScript : MonoBehaviour {
 		// On returning to scene 0, backups with an empty name are destroyed. The others are handed
 		// to the first name field, so one must exist in that scene.
 		if(scene == 0) {
-			PlayerSNameBackupScript[] list = FindObjectsOfType (typeof(PlayerSNameBackupScript)) as PlayerSNameBackupScript[];
-			for(int i=0; i < list.Length; i++) {
-				if(list[i].myName == string.Empty) {
-					Destroy(list[i].gameObject);
+			PlayerSNameBackupScript[] backups = FindObjectsOfType (typeof(PlayerSNameBackupScript)) as PlayerSNameBackupScript[];
+			for(int i=0; i < backups.Length; i++) {
+				if(backups[i].myName == string.Empty) {
+					Destroy(backups[i].gameObject);
 				}
 				else {
-					ChangePlayerSNameScript[] list2 = FindObjectsOfType (typeof(ChangePlayerSNameScript)) as ChangePlayerSNameScript[];
-					list2[0].backupName = list[i];
-					list2[0].player = list[i].myName;
+					ChangePlayerSNameScript[] fields = FindObjectsOfType (typeof(ChangePlayerSNameScript)) as ChangePlayerSNameScript[];
+					fields[0].backupName = backups[i];
+					fields[0].player = backups[i].myName;
 				}
 			}
 		}

@@ -20,11 +20,11 @@ public class SensitivityBackupScript : MonoBehaviour {
 				if (backups[i].sensitivity == 0) {
 					Destroy(backups[i].gameObject);
 				} else {
-					ChangeSensitivityScript[] backupEmpty = FindObjectsOfType(typeof(ChangeSensitivityScript)) as ChangeSensitivityScript[];
+					ChangeSensitivityScript[] fields = FindObjectsOfType(typeof(ChangeSensitivityScript)) as ChangeSensitivityScript[];
 					// Scene 0 needs a ChangeSensitivityScript; only the first one found receives
 					// this backup and its value as text.
-					backupEmpty[0].backupSensitivity = backups[i];
-					backupEmpty[0].sensitivity = backups[i].sensitivity.ToString();
+					fields[0].backupSensitivity = backups[i];
+					fields[0].sensitivity = backups[i].sensitivity.ToString();
 				}
 			}
 		}
