@@ -65,7 +65,7 @@ public class SwitchMenuScript : MonoBehaviour {
 				Camera.mainCamera.transform.LookAt(background.transform.position);//Objectif de la Rotation				
 				// The step is speed*deltaTime*180 degrees, e.g. speed 1 at 60 fps turns 3 degrees
 				// a frame, about one second for the 180 degree turn.
-				Camera.mainCamera.transform.RotateAround(background.transform.position,new Vector3(0,1,0),speed*Time.deltaTime*180);//Rotation effective
+				Camera.mainCamera.transform.RotateAround(background.transform.position,Vector3.up,speed*Time.deltaTime*180);//Rotation effective
 				
 				// Past 88 degrees the camera is close to facing the chosen panel, so its buttons
 				// are shown and the main menu hidden; this runs on every frame above 88 until the
@@ -135,7 +135,7 @@ public class SwitchMenuScript : MonoBehaviour {
 			if(sens ==-1)//Setup du sens des bouttons
 			{
 				Camera.mainCamera.transform.LookAt(background.transform.position);//Objectif de la Rotation
-				Camera.mainCamera.transform.RotateAround(background.transform.position,new Vector3(0,1,0),sens*speed*Time.deltaTime*180);//Rotation effective
+				Camera.mainCamera.transform.RotateAround(background.transform.position,Vector3.up,sens*speed*Time.deltaTime*180);//Rotation effective
 				
 				// Hiding fires at 92 degrees or below, which also holds once yaw has wrapped past
 				// 0 to near 360? No: eulerAngles.y is in 0..360, so after wrapping to above 350
